@@ -1223,7 +1223,7 @@ public class MainGameCard1Script : MonoBehaviour {
 			}
 			if (p18 == ptr18.Count) {
 
-				WinPattrern (17,1);
+				WinPattrern (18,1);
 				p1 = 0;p2 = 0;p3 = 0;p4 = 0;p5 = 0;p6 = 0;p7 = 0;
 				p8 = 0;p9 = 0;p10 = 0;p11 = 0;p12 = 0;p13 = 0;p14 = 0;p15 = 0;p16 = 0;p17 = 0;p18 = 0;p19 = 0;p20 = 0;
 				return;
@@ -1692,16 +1692,7 @@ public class MainGameCard1Script : MonoBehaviour {
 		} else if (twoxcoincount == 1 && zx == 0) {
 			Debug.Log ("jayre twocoin 1 che ne 1 bingo che");
 			PlayerPrefs.SetInt ("CoinPrefs", PlayerPrefs.GetInt ("CoinPrefs") + ((singlecoin * 2)+bingowincount));
-		} else if (instantwincount==1 && zx==1){
-			Debug.Log ("jayre instantwin 1 che");
-			if (twoxcoincount == 0) {
-				Debug.Log ("jayre twocoin 0 che ne instantwin che");
-				PlayerPrefs.SetInt ("CoinPrefs", PlayerPrefs.GetInt ("CoinPrefs") + singlecoin);
-			} else {
-				Debug.Log ("jayre twocoin 1 che ne instantwin che");
-				PlayerPrefs.SetInt ("CoinPrefs", PlayerPrefs.GetInt ("CoinPrefs") + (singlecoin * 2));
-			}
-		}else if (instantwincount==1 && zx==1 && bingowincount>0){
+		} else if (instantwincount==1 && zx==1 && bingowincount>0){
 			Debug.Log ("jayre instantwin 1 che");
 			if (twoxcoincount == 0) {
 				Debug.Log ("jayre twocoin 0 che ne instantwin che");
@@ -1709,6 +1700,15 @@ public class MainGameCard1Script : MonoBehaviour {
 			} else {
 				Debug.Log ("jayre twocoin 1 che ne instantwin che");
 				PlayerPrefs.SetInt ("CoinPrefs", PlayerPrefs.GetInt ("CoinPrefs") + (singlecoin * 2)+bingowincount);
+			}
+		}else if (instantwincount==1 && zx==1){
+			Debug.Log ("jayre instantwin 1 che");
+			if (twoxcoincount == 0) {
+				Debug.Log ("jayre twocoin 0 che ne instantwin che");
+				PlayerPrefs.SetInt ("CoinPrefs", PlayerPrefs.GetInt ("CoinPrefs") + singlecoin);
+			} else {
+				Debug.Log ("jayre twocoin 1 che ne instantwin che");
+				PlayerPrefs.SetInt ("CoinPrefs", PlayerPrefs.GetInt ("CoinPrefs") + (singlecoin * 2));
 			}
 		}
 
