@@ -293,7 +293,7 @@ public class RoundTests : Play
 		Win (card);
 		Do ("wait 1");
 		Assert.Equal (new[] { card }, Enumerable.Range (1, 4).Where (c => Shown ("WinCan" + c)));
-		Assert.False (Enumerable.Range (1, 4).Any (c => Shown ("Bedstorycan" + c)));
+		Assert.DoesNotContain (Enumerable.Range (1, 4), c => Shown ("Bedstorycan" + c));
 		Assert.Equal (20, Game.bingowincount);
 	}
 }

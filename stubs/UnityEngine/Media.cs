@@ -28,7 +28,6 @@ namespace UnityEngine
 		public bool GetBool (string name) => parameters.TryGetValue (name, out bool v) && v;
 		public void SetBool (string name, bool value) => parameters [name] = value;
 		public void SetTrigger (string name) => parameters [name] = true;
-		internal override Component Clone () => new Animator { enabled = enabled };
 	}
 
 	public enum ForceMode2D { Force, Impulse }
