@@ -79,12 +79,15 @@ public abstract class Play
 	}
 
 	protected static string Cell (int card, int index) => "c" + card + "." + index;
+	protected static string[] Cells (int card) => Enumerable.Range (0, 25).Select (i => Cell (card, i)).ToArray ();
 	protected static string Number (string cell) => Text (cell + " number");
 	protected static string Front (string cell) => Obj (cell).transform.GetChild (0).name;
 
-	// A clickable cell of the card with that in front of its number, or with nothing if front is null.
-	protected static string Find (int card, string front, bool drawn = true) => Enumerable.Range (0, 25).Select (i => Cell (card, i))
-		.FirstOrDefault (c => Clickable (c) && (front == null ? Obj (c).transform.childCount == 1 : Front (c) == front) && Drawn.Contains (Number (c)) == drawn);
+	// The clickable cells of the card with that in front of its number, or with nothing if front is null.
+	protected static IEnumerable<string> Matching (int card, string front, bool drawn = true) => Cells (card)
+		.Where (c => Clickable (c) && (front == null ? Obj (c).transform.childCount == 1 : Front (c) == front) && Drawn.Contains (Number (c)) == drawn);
+
+	protected static string Find (int card, string front, bool drawn = true) => Matching (card, front, drawn).FirstOrDefault ();
 
 	protected static bool MarkAny (int card)
 	{
@@ -128,6 +131,14 @@ public abstract class Play
 		roll ();
 		Do ("click Power");
 		return true;
+	}
+
+	// Uses the power as roll sets it until the card holds an instant win; then whether its number is drawn.
+	protected static bool InstantWinDrawn (int card, Action roll)
+	{
+		if (Find (card, InstantWin) == null && Find (card, InstantWin, false) == null)
+			Power (card, roll);
+		return Find (card, InstantWin) != null;
 	}
 
 	// Plays rounds ball by ball until ready holds; a round whose draw ends, or that has a bingo, first is played again.

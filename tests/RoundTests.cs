@@ -57,10 +57,10 @@ public class RoundTests : Play
 		Load (6);
 		Do ("wait 0.1");
 		for (int card = 1; card <= 4; card++) {
-			int[] numbers = Enumerable.Range (0, 25).Select (i => int.Parse (Number (Cell (card, i)))).ToArray ();
+			int[] numbers = Cells (card).Select (c => int.Parse (Number (c))).ToArray ();
 			Assert.Equal (25, numbers.Distinct ().Count ());
 			Assert.All (Enumerable.Range (0, 25), i => Assert.InRange (numbers [i], i / 5 * 15 + 1, i / 5 * 15 + 15));
-			string box = Assert.Single (Enumerable.Range (0, 25).Select (i => Cell (card, i)), c => Front (c) == CoinBox);
+			string box = Assert.Single (Cells (card), c => Front (c) == CoinBox);
 			Assert.NotEqual (Cell (card, 12), box);
 		}
 	}
@@ -99,7 +99,7 @@ public class RoundTests : Play
 	[Fact]
 	public void Job24_PowerBar ()
 	{
-		Until (3, () => Enumerable.Range (0, 25).Count (i => Clickable (Cell (1, i)) && Drawn.Contains (Number (Cell (1, i)))) >= 2);
+		Until (3, () => Matching (1, null).Count () >= 2);
 		MarkAny (1);
 		Do ("wait 0.6");
 		Assert.InRange (Obj ("Power bar").GetComponent<Image> ().fillAmount, 0.5f, 0.53f);
@@ -120,18 +120,14 @@ public class RoundTests : Play
 		Assert.Equal ((false, "obtnsp", 0f), (Clickable ("Power"), Sprite ("Power"), Obj ("Power bar").GetComponent<Image> ().fillAmount));
 		Assert.True (Shown ("PowerSet"));
 		for (int card = 1; card <= 4; card++)
-			Assert.Equal (2, Enumerable.Range (0, 25).Count (i => Front (Cell (card, i)) == CoinBox));
+			Assert.Equal (2, Cells (card).Count (c => Front (c) == CoinBox));
 	}
 
 	[Fact]
 	public void Job26_InstantWin ()
 	{
 		Saved (100, 1000);
-		Until (3, () => {
-			if (Find (1, InstantWin) == null && Find (1, InstantWin, false) == null)
-				Power (1, () => Roll (instant: true));
-			return Find (1, InstantWin) != null;
-		});
+		Until (3, () => InstantWinDrawn (1, () => Roll (instant: true)));
 		Do ("click " + Find (1, InstantWin), "wait 1");
 		Assert.True (Shown ("WinCan1"));
 		Do ("wait 2");
@@ -144,14 +140,10 @@ public class RoundTests : Play
 	public void Job27_SeveralCards ()
 	{
 		Saved (100, 1000);
-		Until (4, () => {
-			if (Find (2, InstantWin) == null && Find (2, InstantWin, false) == null)
-				Power (2, () => {
-					Roll ();
-					Game.isinstantwin2 = true;
-				});
-			return Find (2, InstantWin) != null && Pattern (1) != null;
-		});
+		Until (4, () => InstantWinDrawn (2, () => {
+			Roll ();
+			Game.isinstantwin2 = true;
+		}) && Pattern (1) != null);
 		Do ("click Bingo2");
 		Assert.Equal ((false, true), (Shown ("Bedstorycan1"), Shown ("Bedstorycan2")));
 		Do ("wait 3.1");
