@@ -82,8 +82,11 @@ public static class Host
 			Image image = g.GetComponent<Image> ();
 			SpriteRenderer renderer = g.GetComponent<SpriteRenderer> ();
 			Button button = g.GetComponent<Button> ();
+			Animator animator = g.GetComponent<Animator> ();
 			if (text != null)
 				lines.Append (" \"").Append (text.text).Append ('"');
+			if (text != null && !text.color.Equals (default (Color)))
+				lines.Append (" colour ").Append (string.Join (",", new[] { text.color.r, text.color.g, text.color.b }.Select (v => v.ToString (CultureInfo.InvariantCulture))));
 			if (image != null && image.enabled && image.sprite != null)
 				lines.Append (" sprite ").Append (image.sprite.name);
 			if (renderer != null && renderer.sprite != null)
@@ -92,6 +95,8 @@ public static class Host
 				lines.Append (" filled ").Append (image.fillAmount.ToString ("0.00", CultureInfo.InvariantCulture));
 			if (button != null)
 				lines.Append (button.interactable ? " (clickable)" : " (not clickable)");
+			if (animator != null && animator.parameters.Any (p => p.Value))
+				lines.Append (" [").Append (string.Join (", ", animator.parameters.Where (p => p.Value).Select (p => p.Key))).Append (']');
 		}
 		return lines.ToString ();
 	}

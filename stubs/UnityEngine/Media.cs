@@ -24,7 +24,7 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, bool> parameters = new Dictionary<string, bool> ();
+		public readonly Dictionary<string, bool> parameters = new Dictionary<string, bool> ();
 		public bool GetBool (string name) => parameters.TryGetValue (name, out bool v) && v;
 		public void SetBool (string name, bool value) => parameters [name] = value;
 		public void SetTrigger (string name) => parameters [name] = true;
