@@ -95,8 +95,9 @@ public static class Host
 				lines.Append (" filled ").Append (image.fillAmount.ToString ("0.00", CultureInfo.InvariantCulture));
 			if (button != null)
 				lines.Append (button.interactable ? " (clickable)" : " (not clickable)");
-			if (animator != null && animator.parameters.Any (p => p.Value))
-				lines.Append (" [").Append (string.Join (", ", animator.parameters.Where (p => p.Value).Select (p => p.Key))).Append (']');
+			string on = animator == null ? "" : string.Join (", ", animator.parameters.Where (p => p.Value).Select (p => p.Key));
+			if (on != "")
+				lines.Append (" [").Append (on).Append (']');
 		}
 		return lines.ToString ();
 	}
