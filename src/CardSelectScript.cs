@@ -42,6 +42,7 @@ public class CardSelectScript : MonoBehaviour {
 	/// coroutine; never reset, since the scene is left.
 	/// </summary>
 	int jb = 0;
+	bool isload;
 
 	void Awake(){
 		// Indexes bgSprite by the category number, so bgSprite needs an entry for every value that
@@ -143,10 +144,14 @@ public class CardSelectScript : MonoBehaviour {
 
 	/// <summary>
 	/// Coins are only deducted here, after the 0.6 s delay, so a click shows the fade before the
-	/// balance changes. The check in CardBtnClick ran earlier, so quick repeated clicks can each
-	/// start a coroutine and each deduct.
+	/// balance changes. The check in CardBtnClick ran earlier, so only the first click's coroutine
+	/// goes on; quick repeated clicks deduct nothing more.
 	/// </summary>
 	IEnumerator WaitLoadNextScene(int no){
+		if (isload) {
+			yield break;
+		}
+		isload = true;
 		//logic here for down coin
 		yield return new WaitForSeconds (0.6f);
 		if (no == 1) {

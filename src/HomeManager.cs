@@ -68,8 +68,7 @@ public class HomeManager : MonoBehaviour
 		if (!GameObject.Find ("Fedimg").GetComponent<Animator> ().GetBool ("IsPlay")) {
 			GameObject.Find ("Fedimg").GetComponent<Animator> ().SetBool ("IsPlay", true);
 		}
-		// Hidden before leaving; this class has no OnDestroy, so the banner is never destroyed
-		// here.
+		// Hidden before leaving; OnDestroy frees it with the scene.
 		bannerView.Hide ();
 		// Punches the button that was just clicked, read from the EventSystem's current selection.
 		iTween.PunchScale (EventSystem.current.currentSelectedGameObject, new Vector3 (1.3f, 1.3f, 1f), 0.8f);
@@ -91,5 +90,9 @@ public class HomeManager : MonoBehaviour
 		AdRequest request = new AdRequest.Builder().Build();
 		// Load the banner with the request.
 		bannerView.LoadAd(request);
+	}
+
+	void OnDestroy() {
+		bannerView.Destroy();
 	}
 }

@@ -64,6 +64,7 @@ public class MainGameCard1Script : MonoBehaviour {
 	public GameObject PowerSet;
 	int rndpw;
 	public int instantclickcount,bingoclickcount;
+	List<int> wincardlist = new List<int> ();
 	public bool iscoin,iscoin2,iscoin3,iscoin4,is2xcoin,isxp2,isinstantwin,isinstantwin2,isinstantwin3,isinstantwin4,as1,as2;
 	bool ischk;
 
@@ -317,20 +318,24 @@ public class MainGameCard1Script : MonoBehaviour {
 	{
 		AS1.clip = TapAS;
 		AS1.Play ();
+		// A round that a win, an earlier tap or the timer (mt) has ended is not paid again.
+		if (IsStop || mt > 0) {
+			return;
+		}
 		IsStop = true;
 		StartCoroutine (WaitLoseCan ());
 	}
 	IEnumerator WaitLoseCan()
 	{
 		yield return new WaitForSeconds (0.5f);
-		// A lost or timed-out round pays only coin-box coins, doubled when the doubler was used.
-		// No bingo coins are paid here.
+		// A lost or timed-out round pays coin-box coins, doubled when the doubler was used, and
+		// the bingo coins of any card that won, as the result panel shows them.
 		if (twoxcoincount == 0) {
 			Debug.Log ("jayre twocoin 0 che");
-			PlayerPrefs.SetInt ("CoinPrefs", PlayerPrefs.GetInt ("CoinPrefs") + singlecoin);
+			PlayerPrefs.SetInt ("CoinPrefs", PlayerPrefs.GetInt ("CoinPrefs") + singlecoin + bingowincount);
 		} else {
 			Debug.Log ("jayre twocoin 1 che");
-			PlayerPrefs.SetInt ("CoinPrefs", PlayerPrefs.GetInt ("CoinPrefs") + (singlecoin * 2));
+			PlayerPrefs.SetInt ("CoinPrefs", PlayerPrefs.GetInt ("CoinPrefs") + (singlecoin * 2) + bingowincount);
 		}
 		AS1.clip = LoseAS;
 		AS1.Play ();
@@ -433,7 +438,7 @@ public class MainGameCard1Script : MonoBehaviour {
 				winallprice [1].GetComponent<Image> ().sprite = winpricesp [2];
 				winallprice [1].transform.GetChild (0).GetComponent<Text> ().text =  singlecoin+ "+coin";
 				winallprice [2].SetActive (true);
-				winallprice [2].GetComponent<Image> ().sprite = winpricesp [0];
+				winallprice [2].GetComponent<Image> ().sprite = winpricesp [1];
 				winallprice [2].transform.GetChild (0).GetComponent<Text> ().text = (xpcoincount * 2) + "+XP";
 			} else if (bingowincount > 0 && singlecoin > 0 && twoxcoincount == 1) {
 				Debug.Log ("4 ma ave che.......");
@@ -444,7 +449,7 @@ public class MainGameCard1Script : MonoBehaviour {
 				winallprice [1].GetComponent<Image> ().sprite = winpricesp [2];
 				winallprice [1].transform.GetChild (0).GetComponent<Text> ().text = (singlecoin * 2) + "+coin";
 				winallprice [2].SetActive (true);
-				winallprice [2].GetComponent<Image> ().sprite = winpricesp [0];
+				winallprice [2].GetComponent<Image> ().sprite = winpricesp [1];
 				winallprice [2].transform.GetChild (0).GetComponent<Text> ().text = (xpcoincount * 2) +"+XP";
 			} else if (bingowincount > 0 && xpcoincount>0) {
 				Debug.Log ("5 ma ave che.......");
@@ -452,7 +457,7 @@ public class MainGameCard1Script : MonoBehaviour {
 				winallprice [0].GetComponent<Image> ().sprite = winpricesp [4];
 				winallprice [0].transform.GetChild (0).GetComponent<Text> ().text = bingowincount+ "+coin";
 				winallprice [2].SetActive (true);
-				winallprice [2].GetComponent<Image> ().sprite = winpricesp [0];
+				winallprice [2].GetComponent<Image> ().sprite = winpricesp [1];
 				winallprice [2].transform.GetChild (0).GetComponent<Text> ().text =(xpcoincount * 2) + "+XP";
 			} else{
 				Debug.Log ("6 ma ave che.......");
@@ -1271,6 +1276,11 @@ public class MainGameCard1Script : MonoBehaviour {
 	}
 	public void WinPattrern(int ptrno,int cardwinNo)
 	{
+		// A card wins once: a later full pattern or Bingo on a card that has won pays nothing.
+		if (wincardlist.Contains (cardwinNo)) {
+			return;
+		}
+		wincardlist.Add (cardwinNo);
 		if (cardwinNo == 1) {
 			// Each bingo is worth a flat 20 coins, added to bingowincount. For example, two bingos
 			// give 40.

@@ -34,6 +34,7 @@ public class MenuTests : Play
 		Assert.Equal (0, Application.loadedLevel);
 		Do ("wait 0.1");
 		Assert.Equal (1, Application.loadedLevel);
+		Assert.Contains ("ad: banner destroyed", Said ());
 	}
 
 	// Escape opens the scene's exit prompt and pauses; No closes it and resumes; then Escape and Yes.

@@ -44,7 +44,7 @@ public class RoundTests : Play
 		Do ("wait 1.1");
 		Assert.False (Shown ("Bedstorycan1"));
 		Win (1);
-		Do ("wait 1");
+		Do ("click Bingo1", "wait 1");
 		Assert.False (Shown ("Bedstorycan1"));
 		Assert.True (Shown ("WinCan1"));
 		Assert.Equal (20, Game.bingowincount);
