@@ -7,7 +7,7 @@ using Xunit;
 public class MenuTests : Play
 {
 	[Fact]
-	public void Job01_TitleStart ()
+	public void TitleStart ()
 	{
 		Glob.interstitial = null;
 		Load (0);
@@ -24,7 +24,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job02_Play ()
+	public void PlayButton ()
 	{
 		Load (0);
 		Do ("wait 0.1", "click Play");
@@ -49,14 +49,14 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job03_TitleExitPrompt ()
+	public void TitleExitPrompt ()
 	{
 		ExitPrompt (0);
 		Assert.True (SceneManager.quit);
 	}
 
 	[Fact]
-	public void Job04_FirstStart ()
+	public void FirstStart ()
 	{
 		Load (1);
 		Do ("wait 0.1");
@@ -68,7 +68,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job05_Status ()
+	public void Status ()
 	{
 		Saved (70, 3, 2);
 		Load (1);
@@ -80,7 +80,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job06_CategoryUnlock ()
+	public void CategoryUnlock ()
 	{
 		Saved (100, level: 8);
 		Load (1);
@@ -92,7 +92,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job07_PickCategory ()
+	public void PickCategory ()
 	{
 		Saved (100, level: 4);
 		Load (1);
@@ -105,7 +105,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job08_MenuExitPrompt ()
+	public void MenuExitPrompt ()
 	{
 		ExitPrompt (1);
 		Do ("wait 0.6");
@@ -113,7 +113,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job09_DeleteKey ()
+	public void DeleteKey ()
 	{
 		Load (1);
 		Do ("wait 0.1", "key Delete");
@@ -123,7 +123,7 @@ public class MenuTests : Play
 	[Theory]
 	[InlineData (1)]
 	[InlineData (2)]
-	public void Job10_18_SettingsPanel (int scene)
+	public void SettingsPanel (int scene)
 	{
 		System.IO.StringWriter log = new System.IO.StringWriter ();
 		System.Console.SetError (log);
@@ -146,7 +146,7 @@ public class MenuTests : Play
 	[Theory]
 	[InlineData (1)]
 	[InlineData (2)]
-	public void Job11_18_SoundAndMusic (int scene)
+	public void SoundAndMusic (int scene)
 	{
 		Load (scene);
 		Do ("wait 0.1", "click Help", "click Volume", "click Music");
@@ -169,7 +169,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job12_CardSelectScreen ()
+	public void CardSelectScreen ()
 	{
 		MainCategoryScript.LvlCategouryNo = 3;
 		Saved (70, 4, 2);
@@ -180,7 +180,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job13_BuyCards ()
+	public void BuyCards ()
 	{
 		for (int card = 1; card <= 4; card++) {
 			Saved (100, level: 3);
@@ -200,7 +200,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job14_CardUnlock ()
+	public void CardUnlock ()
 	{
 		foreach ((int level, bool card3, bool card4) in new[] { (1, false, false), (2, true, false), (3, true, true) }) {
 			Saved (100, level: level);
@@ -212,7 +212,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job15_FreeCoins ()
+	public void FreeCoins ()
 	{
 		Saved (10);
 		Load (2);
@@ -232,7 +232,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job16_Back ()
+	public void Back ()
 	{
 		Load (2);
 		Do ("wait 0.1", "key Escape", "wait 0.6");
@@ -243,7 +243,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job17_BottomBanner ()
+	public void BottomBanner ()
 	{
 		Load (2);
 		Do ("wait 0.1");
@@ -253,7 +253,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void Job33_Interstitial ()
+	public void Interstitial ()
 	{
 		InterstitialAd first = Glob.interstitial;
 		Saved (100);

@@ -6,7 +6,7 @@ using Xunit;
 public class RoundTests : Play
 {
 	[Fact]
-	public void Job20_Draw ()
+	public void Draw ()
 	{
 		Load (3);
 		Do ("wait 0.5");
@@ -31,7 +31,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job23_Bingo ()
+	public void Bingo ()
 	{
 		Saved (100);
 		Until (3, () => Pattern (1) != null);
@@ -52,7 +52,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job19_Cards ()
+	public void Cards ()
 	{
 		Load (6);
 		Do ("wait 0.1");
@@ -66,7 +66,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job21_Marking ()
+	public void Marking ()
 	{
 		Until (3, () => Find (1, CoinBox) != null && Find (1, null) != null);
 		string cell = Find (1, null), wrong = Find (1, null, false), box = Find (1, CoinBox);
@@ -85,7 +85,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job22_LevelUp ()
+	public void LevelUp ()
 	{
 		Saved (100);
 		Until (3, () => Find (1, null) != null);
@@ -97,7 +97,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job24_PowerBar ()
+	public void PowerBar ()
 	{
 		Until (3, () => Matching (1, null).Count () >= 2);
 		MarkAny (1);
@@ -112,7 +112,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job25_PowerButton ()
+	public void PowerButton ()
 	{
 		Saved (100, 2);
 		Until (6, () => Power (1, () => Roll (coin: true)));
@@ -124,7 +124,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job26_InstantWin ()
+	public void InstantWinCell ()
 	{
 		Saved (100, 1000);
 		Until (3, () => InstantWinDrawn (1, () => Roll (instant: true)));
@@ -137,7 +137,7 @@ public class RoundTests : Play
 
 	// Card 1 wins by a bingo and card 2 by an instant win: the round pays the coin boxes and the bingo's 20.
 	[Fact]
-	public void Job27_SeveralCards ()
+	public void SeveralCards ()
 	{
 		Saved (100, 1000);
 		Until (4, () => InstantWinDrawn (2, () => {
@@ -160,7 +160,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job28_RoundWon ()
+	public void RoundWon ()
 	{
 		Saved (100, 1000);
 		Until (3, () => {
@@ -178,7 +178,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job29_RoundOver ()
+	public void RoundOver ()
 	{
 		Saved (100);
 		Until (3, () => Find (1, CoinBox) != null);
@@ -198,7 +198,7 @@ public class RoundTests : Play
 
 	// The rate prompt comes one round in six; No closes it, Rate us saves the flag and opens the store.
 	[Fact]
-	public void Job30_RatePrompt ()
+	public void RatePrompt ()
 	{
 		foreach (string button in new[] { "Rate No", "Rate us" }) {
 			for (int round = 0; round < 200 && !Shown ("RateusCam"); round++) {
@@ -215,7 +215,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job31_PlayAgain ()
+	public void PlayAgain ()
 	{
 		CardSelectScript.selectcard = 2;
 		Saved (25);
@@ -228,7 +228,7 @@ public class RoundTests : Play
 	}
 
 	[Fact]
-	public void Job32_Pause ()
+	public void Pause ()
 	{
 		Load (3);
 		Do ("wait 0.5", "click Pause");
