@@ -47,7 +47,7 @@ public class CardSelectScript : MonoBehaviour {
 	void Awake(){
 		// Indexes bgSprite by the category number, so bgSprite needs an entry for every value that
 		// number can take.
-		BGImg.GetComponent<Image>().sprite = bgSprite[MainCategoryScript.LvlCategouryNo];
+		BGImg.sprite = bgSprite[MainCategoryScript.LvlCategouryNo];
 	}
 
 	void Start(){
@@ -93,7 +93,7 @@ public class CardSelectScript : MonoBehaviour {
 		// Once coins drop below the cheapest card's 10, the coin button becomes clickable so the
 		// player can claim free coins.
 		if (PlayerPrefs.GetInt ("CoinPrefs") < 10) {
-			totalcointxtBtn.GetComponent<Button> ().interactable = true;
+			totalcointxtBtn.interactable = true;
 		}
 		// The click sound is muted by volume only, so toggling isvs takes effect on the next
 		// frame.
@@ -194,7 +194,7 @@ public class CardSelectScript : MonoBehaviour {
 	public void GetMoreCoineBtn(){
 		AS.Play ();
 		MoreCoinCan.SetActive (true);
-		totalcointxtBtn.GetComponent<Button> ().interactable = true;
+		totalcointxtBtn.interactable = true;
 		Time.timeScale = 0;
 	}
 	public void YasBtnClick(){
@@ -204,14 +204,14 @@ public class CardSelectScript : MonoBehaviour {
 		PlayerPrefs.SetInt ("CoinPrefs", (PlayerPrefs.GetInt ("CoinPrefs") + 10));
 		MoreCoinCan.SetActive (false);
 		// Disabled again after the grant; Update re-enables it only while coins stay below 10.
-		totalcointxtBtn.GetComponent<Button> ().interactable = false;
+		totalcointxtBtn.interactable = false;
 		Time.timeScale = 1 ;
 
 	}
 	public void NoBtnClick(){
 		AS.Play ();
 		MoreCoinCan.SetActive (false);
-		totalcointxtBtn.GetComponent<Button> ().interactable = false;
+		totalcointxtBtn.interactable = false;
 		Time.timeScale = 1 ;
 
 	}
@@ -223,12 +223,12 @@ public class CardSelectScript : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Levelno") >= 2) {
 			Debug.Log ("Card 3 unlock thay che.......");
 			Card3.transform.GetChild (0).gameObject.SetActive (false);
-			Card3.GetComponent<Button> ().interactable = true;
+			Card3.interactable = true;
 		}
 		if (PlayerPrefs.GetInt ("Levelno") >= 3) {
 			Debug.Log ("Card 4 unlock thay che.......");
 			Card4.transform.GetChild (0).gameObject.SetActive (false);
-			Card4.GetComponent<Button> ().interactable = true;
+			Card4.interactable = true;
 		}
 	}
 	public void HomeBtnClick(){

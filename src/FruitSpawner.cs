@@ -36,7 +36,7 @@ public class FruitSpawner : MonoBehaviour
 
             Transform spawnPoint = spawnPoints[spawnIndex];
             GameObject spawnedFruit = Instantiate(fruitPrefab, spawnPoint.position, spawnPoint.rotation);
-			spawnedFruit.gameObject.GetComponent<SpriteRenderer> ().sprite = AllNo [rnd];
+			spawnedFruit.GetComponent<SpriteRenderer> ().sprite = AllNo [rnd];
             // Each spawn is destroyed after 5 s, which caps how many objects pile up.
             Destroy(spawnedFruit, 5f);
         }

@@ -45,7 +45,7 @@ public class Glob : MonoBehaviour {
 		interstitial = new InterstitialAd(adUnitId);
 
 		// Register for ad events.
-		interstitial.OnAdLoaded += HandleInterstitialLoaded; ;
+		interstitial.OnAdLoaded += HandleInterstitialLoaded;
 		interstitial.OnAdFailedToLoad += HandleInterstitialFailedToLoad;
 		interstitial.OnAdOpening += HandleInterstitialOpened;
 		interstitial.OnAdClosed += HandleInterstitialClosed;

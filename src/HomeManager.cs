@@ -40,7 +40,7 @@ public class HomeManager : MonoBehaviour
 	void Update(){
 		if(Input.GetKey(KeyCode.Escape)&&jb==0){
 			AS.Play ();
-			ExitCan.gameObject.SetActive (true);
+			ExitCan.SetActive (true);
 			jb = 1;
 			// Pauses the game behind the exit prompt; EscapNoBtnClick sets the time scale back to
 			// 1.
@@ -54,7 +54,7 @@ public class HomeManager : MonoBehaviour
 	}
 	public void EscapNoBtnClick(){
 		AS.Play ();
-		ExitCan.gameObject.SetActive (false);
+		ExitCan.SetActive (false);
 		jb = 0;
 		Time.timeScale = 1f;
 	}

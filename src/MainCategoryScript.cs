@@ -66,14 +66,14 @@ public class MainCategoryScript : MonoBehaviour
     public void EscapNoBtnClick()
     {
         AS.Play();
-        ExitCan.gameObject.SetActive(false);
+        ExitCan.SetActive(false);
         jb = 0;
         Time.timeScale = 1;
     }
     public void EscapYasBtnClick()
     {
         AS.Play();
-        ExitCan.gameObject.SetActive(false);
+        ExitCan.SetActive(false);
         jb = 0;
         // Time.timeScale must be 1 before WaitLoadBack starts, because WaitForSeconds uses scaled
         // time and would never finish while time is frozen.
@@ -108,7 +108,7 @@ public class MainCategoryScript : MonoBehaviour
         if(Input.GetKey(KeyCode.Escape) && jb== 0)
         {
             AS.Play();
-            ExitCan.gameObject.SetActive(true);
+            ExitCan.SetActive(true);
             jb = 1;
             // Time.timeScale 0 pauses the game behind the exit prompt; each prompt button sets it
             // back to 1.

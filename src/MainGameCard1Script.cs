@@ -98,7 +98,7 @@ public class MainGameCard1Script : MonoBehaviour {
 	{
 		// The background sprite is chosen by the category index. bgSprite needs an entry for every
 		// category.
-		BGImg.GetComponent<Image> ().sprite = bgSprite [MainCategoryScript.LvlCategouryNo];
+		BGImg.sprite = bgSprite [MainCategoryScript.LvlCategouryNo];
 	}
 	void Start()
 	{
@@ -306,9 +306,9 @@ public class MainGameCard1Script : MonoBehaviour {
 				// Each ball eases toward its target position in BallPos. Balls that fall below y =
 				// -255 are hidden.
 				for (int b = 0; b < allball.Count; b++) {
-					allball [b].gameObject.transform.GetComponent<RectTransform> ().anchoredPosition = Vector3.Lerp (allball [b].gameObject.transform.GetComponent<RectTransform> ().anchoredPosition, BallPos [b], 10 * Time.deltaTime);
-					if (allball [b].gameObject.transform.GetComponent<RectTransform> ().anchoredPosition.y < -255) {
-						allball [b].gameObject.transform.GetComponent<Image> ().enabled = false;
+					allball [b].transform.GetComponent<RectTransform> ().anchoredPosition = Vector3.Lerp (allball [b].transform.GetComponent<RectTransform> ().anchoredPosition, BallPos [b], 10 * Time.deltaTime);
+					if (allball [b].transform.GetComponent<RectTransform> ().anchoredPosition.y < -255) {
+						allball [b].transform.GetComponent<Image> ().enabled = false;
 					}
 				}
 			}
@@ -555,7 +555,7 @@ public class MainGameCard1Script : MonoBehaviour {
 			losetimecounttext.text = "Left Ball : " + leftballcount;
 			// Color components run from 0 to 1. Values of 255 display as full intensity, so this
 			// shows as red.
-			losetimecounttext.GetComponent<Text> ().color = new Color (255, 0, 0);
+			losetimecounttext.color = new Color (255, 0, 0);
 		}
 		for (int x = 0; x < alltext.transform.childCount; x++) {
 			// The number board lights up the text whose content equals the ball's sprite name.

@@ -51,7 +51,6 @@ namespace UnityEngine
 
 		// Every transform is a RectTransform, as the scripts ask UI objects for one.
 		public Transform transform => (Transform)components [0];
-		public GameObject gameObject => this;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive (bool value) => active = value;
