@@ -41,7 +41,7 @@ public class CardSelectScript : MonoBehaviour {
 	/// Set to 1 after the first Escape press so holding the key starts only one back-navigation
 	/// coroutine; never reset, since the scene is left.
 	/// </summary>
-	int jb = 0;
+	int escapecount = 0;
 	bool isload;
 
 	void Awake(){
@@ -78,13 +78,13 @@ public class CardSelectScript : MonoBehaviour {
 
 	void Update(){
 		
-		if(Input.GetKey(KeyCode.Escape)&&jb==0){
+		if(Input.GetKey(KeyCode.Escape)&&escapecount==0){
 			AS.Play ();
 			if(!GameObject.Find ("Fedimg").GetComponent<Animator> ().GetBool("IsPlay")){
 				GameObject.Find ("Fedimg").GetComponent<Animator> ().SetBool ("IsPlay", true);
 			}
 			StartCoroutine (WaitLoadBack ());
-			jb = 1;
+			escapecount = 1;
 		}
 		// Refreshed every frame, so coin and level changes from any button show up at once.
 		leveltext.text = "Level :" + (PlayerPrefs.GetInt ("Levelno").ToString ());

@@ -24,7 +24,7 @@ public class HomeManager : MonoBehaviour
 	/// <summary>
 	/// Blocks repeated Escape handling while the exit prompt is open; EscapNoBtnClick resets it.
 	/// </summary>
-	int jb = 0;
+	int escapecount = 0;
 
 	void Start()
 	{
@@ -38,10 +38,10 @@ public class HomeManager : MonoBehaviour
 	}
 
 	void Update(){
-		if(Input.GetKey(KeyCode.Escape)&&jb==0){
+		if(Input.GetKey(KeyCode.Escape)&&escapecount==0){
 			AS.Play ();
 			ExitCan.SetActive (true);
-			jb = 1;
+			escapecount = 1;
 			// Pauses the game behind the exit prompt; EscapNoBtnClick sets the time scale back to
 			// 1.
 			Time.timeScale = 0f;
@@ -55,7 +55,7 @@ public class HomeManager : MonoBehaviour
 	public void EscapNoBtnClick(){
 		AS.Play ();
 		ExitCan.SetActive (false);
-		jb = 0;
+		escapecount = 0;
 		Time.timeScale = 1f;
 	}
 	public void EscapYasBtnClick(){

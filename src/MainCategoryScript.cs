@@ -27,7 +27,7 @@ public class MainCategoryScript : MonoBehaviour
             GameObject.Find("Fedimg").GetComponent<Animator>().SetBool("IsPlay", false);
         }
     }
-    private int jb;
+    private int escapecount;
 
     void Start()
     {
@@ -67,14 +67,14 @@ public class MainCategoryScript : MonoBehaviour
     {
         AS.Play();
         ExitCan.SetActive(false);
-        jb = 0;
+        escapecount = 0;
         Time.timeScale = 1;
     }
     public void EscapYasBtnClick()
     {
         AS.Play();
         ExitCan.SetActive(false);
-        jb = 0;
+        escapecount = 0;
         // Time.timeScale must be 1 before WaitLoadBack starts, because WaitForSeconds uses scaled
         // time and would never finish while time is frozen.
         Time.timeScale = 1;
@@ -103,13 +103,13 @@ public class MainCategoryScript : MonoBehaviour
         {
             PlayerPrefs.DeleteAll();
         }
-        // jb is 1 while the exit prompt is open, so holding Escape across frames does not replay
-        // the click sound or reopen the prompt; both exit buttons reset it to 0.
-        if(Input.GetKey(KeyCode.Escape) && jb== 0)
+        // escapecount is 1 while the exit prompt is open, so holding Escape across frames does not
+        // replay the click sound or reopen the prompt; both exit buttons reset it to 0.
+        if(Input.GetKey(KeyCode.Escape) && escapecount== 0)
         {
             AS.Play();
             ExitCan.SetActive(true);
-            jb = 1;
+            escapecount = 1;
             // Time.timeScale 0 pauses the game behind the exit prompt; each prompt button sets it
             // back to 1.
             Time.timeScale = 0;

@@ -46,7 +46,7 @@ public class MainGameCard1Script : MonoBehaviour {
 	public List<int> ptr18;
 	public List<int> ptr19;
 	public List<int> ptr20;
-	int inkv;
+	int invokecount;
 	bool istart;
 
 	public GameObject seekbarobj;
@@ -59,7 +59,7 @@ public class MainGameCard1Script : MonoBehaviour {
 	public GameObject LvlCompleteTxt;
 	public AudioClip WinAS,LoseAS,TapAS,CoinAS,WrongAS,SeekBtnAS,CurrectAS;
 	public GameObject RateusCam;
-	int jb,mb,mt;
+	int escapecount,gameoverbtncount,losecount;
 	public Sprite pwsp1,pwsp2,pwsp3,pwsp4,osbs,obtnsp,xcoin,xpcoin;
 	public GameObject PowerSet;
 	int rndpw;
@@ -139,7 +139,7 @@ public class MainGameCard1Script : MonoBehaviour {
 		AS1.clip = TapAS;
 		AS1.Play ();
 		ExitCan.gameObject.SetActive (false);
-		jb=0;
+		escapecount=0;
 		Time.timeScale=1;
 	}
 	public void EscapYasBtnClick()
@@ -149,7 +149,7 @@ public class MainGameCard1Script : MonoBehaviour {
 		// The ad is requested before the scene loads. The 0.6 s wait lets the fade play first.
 		Glob.ShowInter ();
 		ExitCan.gameObject.SetActive (false);
-		jb=0;
+		escapecount=0;
 		Time.timeScale=1;
 		if (!GameObject.Find ("Fedimg").GetComponent<Animator> ().GetBool ("IsPlay")) {
 			GameObject.Find ("Fedimg").GetComponent<Animator> ().SetBool ("IsPlay", true);
@@ -181,12 +181,12 @@ public class MainGameCard1Script : MonoBehaviour {
 		Debug.Log ("XpPrefs ni value "+PlayerPrefs.GetInt("XpPrefs"));
 		if (!IsStop) {
 			// Opening the exit dialog sets timeScale to 0, which freezes timers and scaled
-			// coroutines. jb stops a held key from reopening the dialog each frame.
-			if (Input.GetKey (KeyCode.Escape) && jb == 0) {
+			// coroutines. escapecount stops a held key from reopening the dialog each frame.
+			if (Input.GetKey (KeyCode.Escape) && escapecount == 0) {
 				AS1.clip = TapAS;
 				AS1.Play ();
 				ExitCan.gameObject.SetActive (true);
-				jb = 1;
+				escapecount = 1;
 				Time.timeScale = 0;
 			}
 			// The Delete key wipes every stored preference, including coins, XP and levels.
@@ -205,11 +205,11 @@ public class MainGameCard1Script : MonoBehaviour {
 				RDTS.gameObject.SetActive (false);
 				istart = true;
 			}
-			// inkv makes sure the repeating draw starts only once. The first ball comes 2 s after
-			// the start, then one every 3 s.
-			if (inkv == 0 && istart) { 
+			// invokecount makes sure the repeating draw starts only once. The first ball comes 2 s
+			// after the start, then one every 3 s.
+			if (invokecount == 0 && istart) { 
 				InvokeRepeating ("BallCreate", 2f, 3f);
-				inkv++;
+				invokecount++;
 			}
 			// 30 balls end the draw and start the 30 s end timer.
 			if (ballcount == 30) {
@@ -217,13 +217,13 @@ public class MainGameCard1Script : MonoBehaviour {
 				IsLosTimeCount = true;
 			}
 			if (IsLosTimeCount) {
-				if (mb == 0) {
+				if (gameoverbtncount == 0) {
 					losetimecounttext.transform.parent.GetComponent<Button> ().interactable = true;
-					mb = 1;
+					gameoverbtncount = 1;
 				}
 				// The timer stops decreasing once it is at or below 0. ltc becomes -1 on the frame
-				// it crosses zero, which ends the round. mt keeps the lose coroutine from starting
-				// twice.
+				// it crosses zero, which ends the round. losecount keeps the lose coroutine from
+				// starting twice.
 				if (losetimecount > 0) {
 					losetimecount -= Time.deltaTime;
 					ltc = Mathf.FloorToInt (losetimecount);
@@ -232,8 +232,8 @@ public class MainGameCard1Script : MonoBehaviour {
 				losetimecounttext.GetComponent<Animator> ().SetTrigger ("IsStart");
 				if (ltc == -1) {
 					losetimecounttext.text = "Round Over!";
-					if (mt == 0) {
-						mt++;
+					if (losecount == 0) {
+						losecount++;
 						StartCoroutine (WaitLoseCan ());
 					}
 					IsLosTimeCount = false;
@@ -318,8 +318,8 @@ public class MainGameCard1Script : MonoBehaviour {
 	{
 		AS1.clip = TapAS;
 		AS1.Play ();
-		// A round that a win, an earlier tap or the timer (mt) has ended is not paid again.
-		if (IsStop || mt > 0) {
+		// A round that a win, an earlier tap or the timer (losecount) has ended is not paid again.
+		if (IsStop || losecount > 0) {
 			return;
 		}
 		IsStop = true;
