@@ -514,10 +514,9 @@ public class MainGameCard1Script : MonoBehaviour {
 	}
 	public void BallCreate()
 	{
-		int ind=0;
 		// One index picks both the sprite and its audio clip. ballsprite and NumberAudio must stay
 		// in the same order, and both are trimmed together below so that no number is drawn twice.
-		ind = UnityEngine.Random.Range (0, ballsprite.Count);
+		int ind = UnityEngine.Random.Range (0, ballsprite.Count);
 		GameObject ball = Instantiate (Resources.Load ("Ball")) as GameObject;
 		AS.clip = NumberAudio [ind];
 		AS.Play ();
@@ -540,7 +539,6 @@ public class MainGameCard1Script : MonoBehaviour {
 
 		ballsprite.Remove (ball.transform.GetComponent<Image> ().sprite);
 		NumberAudio.Remove (AS.clip);
-		ind = 0;
 		if (ballcount > 1) {
 			IsLearp = true;
 			for (int x = 0; x < allball.Count; x++) {
